@@ -1,11 +1,10 @@
-using AutoMapper;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
 using DAL.Workflow;
+using DAL.Workflow.ApplicationContext;
 using DAL.Workflow.Repositories.AdministrativeRequests;
 using Microsoft.EntityFrameworkCore;
 using Models.Workflow;
-using Models.Workflow.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
 using SharedKernel.Global;
 using SST.ExtensionMethods.Paging;
@@ -18,6 +17,12 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
 {
     public partial class OverTimeRequestAppService : WFCommonRequestFunctions, IOverTimeRequestAppService, ILogData, ISendMailData
     {
+        private readonly IOverTimeRequestRepository _IOverTimeRequestRepository;
+
+        public OverTimeRequestAppService(WorkflowContext context, IOverTimeRequestRepository overTimeRequestRepository) : base(context)
+        {
+            _IOverTimeRequestRepository = overTimeRequestRepository;
+        }
 
         public async Task<PagingResult<OverTimeRequestGridDto>> GetPagingData(PagingParams paging)
         {

@@ -1,26 +1,16 @@
-using DAL.Workflow.AdministrativeRequests;
 using Models.Workflow;
-using Models.Basic;
 using SharedKernel.Global;
-using Models.Workflow.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
 using System;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using SST.Exceptions;
-using SST.Enums.Messages;
 using SST.ExtensionMethods.DateTimeExtensionMethods;
 using SST.ExtensionMethods.Paging;
 using System.Data;
-using Microsoft.AspNetCore.Http;
-using Models.Basic.Dto.Tawajudy;
-using DAL.Basic;
 using Dapper;
-using SST.Enums.WorkflowEnums;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
 using GenericWorkflow.Models.Workflow;
-using GenericWorkflow.Models.Basic;
 
 
 namespace BLL.Workflow.AppServices.AdministrativeRequests
@@ -73,7 +63,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 }
                 // The true argument is passed through to the report repository.
                 return GenericWorkflow.DAL.Base.Repositories.ReportDataRepository.Search(new WFOverTimeRequestGridDto(), query,  search.ReportType, true);
-            }, search);
+            }, search, searchFromDelegationUser);
 
             return result;
         }
