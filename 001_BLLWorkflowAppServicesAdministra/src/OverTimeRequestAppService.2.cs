@@ -79,7 +79,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                                                     .AsNoTracking()
                                                     .Where(m => m.ID == keyParams.ID)
                                                     .FirstOrDefaultAsync();
-
+            if (obj == null) return null;
 
             foreach (var item in obj.AdministrativeRequestRequestFlows.Where(m => m.IsNewTask.Equals(true) && !m.PostALActionDate.HasValue))
             {
