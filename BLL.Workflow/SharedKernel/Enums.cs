@@ -1,5 +1,3 @@
-using System.Globalization;
-
 namespace SharedKernel.Global
 {
     public static class Enums
@@ -10,10 +8,5 @@ namespace SharedKernel.Global
         {
             public enum DtProcess { A = 1 } // A: the active, not deleted, row
         }
-    }
-
-    public static class CommonOperations
-    {
-        public static string GetCurrentLang() => CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
     }
 }

@@ -35,7 +35,6 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         /// </summary>
         async Task<PagingResult<OverTimeRequestGridDto>> BaseSearch(RequestSearchDto search, bool searchFromDelegationUser)
         {
-            var lang = CommonOperations.GetCurrentLang();
             // set hijri dates
             search.SetHijriDates();
 
