@@ -38,7 +38,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             // set hijri dates
             search.SetHijriDates();
 
-            var result = await BaseSearch((query, outputKeyWords) =>
+            return await BaseSearch((query, outputKeyWords) =>
             {
                 // A null ShowUserName counts as false, so employee details are added only when it
                 // is explicitly true.
@@ -63,8 +63,6 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                 // The true argument is passed through to the report repository.
                 return GenericWorkflow.DAL.Base.Repositories.ReportDataRepository.Search(new WFOverTimeRequestGridDto(), query,  search.ReportType, true);
             }, search, searchFromDelegationUser);
-
-            return result;
         }
 
         public async Task<DataTable> SearchDataTable(RequestSearchDto search)

@@ -27,7 +27,7 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
         public async Task<PagingResult<OverTimeRequestGridDto>> GetPagingData(PagingParams paging)
         {
 
-            PagingResult<OverTimeRequestGridDto> pagingResult = await _IOverTimeRequestRepository
+            return await _IOverTimeRequestRepository
                                                                 .Entities().Where(m => m.DTProcessCode == (int)GeneralEnums.DtProcess.A
                                                                     && EF.Functions.Like(m.CreateUser, paging.PreserveVar.UserId))
                                                                 .AsNoTracking()
@@ -40,7 +40,6 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
                                                                     
                                                                 })
                                                                 .GetPagingResult(paging);
-            return pagingResult;
         }
 
         private async Task<OverTimeRequestDto> FillData(DAL.Workflow.AdministrativeRequest obj)
